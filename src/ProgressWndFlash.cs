@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DRAVEVIO.Robotics.Dcl;
-using DRAVEVIO.Robotics.Dcl.TPU;
 
 
 

@@ -10,7 +10,6 @@ using DRAVEVIO.Robotics.WinCore.TPAppFwk.Base;
 using DRAVEVIO.Robotics.WinCore.TPAppFwk.Codec;
 
 using DRAVEVIO.Robotics.Dcl;
-using DRAVEVIO.Robotics.Dcl.TPU;
 using DRAVEVIO.Robotics.Tps.Windows.Forms;
 using DRAVEVIO.Robotics.Tps.Windows.Forms.AddInMeConnector;
 
