@@ -69,12 +69,17 @@ namespace DRAVEVIO.Robotics.Tps.ControlPanel
 				// Paints the label before SaveToFlash blocks this thread, so the message is
 				// visible while the save runs.
 				Refresh() ;
-				DRAVEVIO.Robotics.Dcl.TPU.SaveToFlash();
-				
-				// The window closes and disposes itself once the save returns, so a caller must
-				// not use the instance after ShowMe.
-				base.CloseMe();
-				Dispose();
+				try
+				{
+					DRAVEVIO.Robotics.Dcl.TPU.SaveToFlash();
+				}
+				finally
+				{
+					// The window closes and disposes itself once the save returns or fails, so a
+					// caller must not use the instance after ShowMe.
+					base.CloseMe();
+					Dispose();
+				}
 
 			}
 			catch( GeneralException dclException )

@@ -110,5 +110,10 @@ public class PanelTests
 		Assert.True(window.IsDisposed);
 		string trace = Output(delegate { new ProgressWndFlash("Title", "Saving").ShowMe(null); });
 		Assert.Contains("ProgressWndFlash.ShowMe: System.NullReferenceException", trace);
+		StringWriter broken = new StringWriter();
+		broken.Dispose();
+		window = new ProgressWndFlash("Title", "Saving");
+		Output(delegate { Console.SetOut(broken); window.ShowMe(parent); });
+		Assert.True(window.IsDisposed);
 	}
 }
