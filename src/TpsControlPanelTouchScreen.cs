@@ -32,7 +32,7 @@ namespace DRAVEVIO.Robotics.Tps.ControlPanel
 		private TpsResourceManager _tpsRM;
 		private object _initData;
 		private ITafSite _itafSite;
-		private Label textBox1;
+		private Label _lbInfo;
 		
 
 		/// <summary>
@@ -61,12 +61,12 @@ namespace DRAVEVIO.Robotics.Tps.ControlPanel
 		private void InitializeComponent()
 		{
 
-			this.textBox1 = new System.Windows.Forms.Label();
-			this.textBox1.Location = new System.Drawing.Point(104, 100);
-			this.textBox1.Size = new System.Drawing.Size(424, 120);
-			this.textBox1.Text = this._tpsRM.GetString("VIEWCPT_TXT_INFO");
-			this.textBox1.Font = TpsFont.Font12b;
-			this.MainPanel.Controls.Add(this.textBox1);
+			this._lbInfo = new System.Windows.Forms.Label();
+			this._lbInfo.Location = new System.Drawing.Point(104, 100);
+			this._lbInfo.Size = new System.Drawing.Size(424, 120);
+			this._lbInfo.Text = this._tpsRM.GetString("VIEWCPT_TXT_INFO");
+			this._lbInfo.Font = TpsFont.Font12b;
+			this.MainPanel.Controls.Add(this._lbInfo);
 			
 			this.ActionItemEnabled = true;
             this.CancelItemEnabled = true;
