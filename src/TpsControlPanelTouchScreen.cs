@@ -88,7 +88,7 @@ namespace DRAVEVIO.Robotics.Tps.ControlPanel
 				{
 					// The handler runs when the calibration panel closes, and it then shows the
 					// progress window and saves again.
-					TafReflector.CloseDRAVEVIOPanel.Add(this, new EventHandler( this.TpsControlPanelTouchScreen_GotFocus ));
+					TafReflector.CloseDRAVEVIOPanel.Add(this, new EventHandler( this.CalibrationPanel_Closed ));
 					DRAVEVIO.Robotics.Dcl.TPU.Display.CalibrateTouchScreen();
 					// Because of the condition above, calibration and both flash saves are skipped
 					// on every platform other than WinCE.
@@ -120,7 +120,7 @@ namespace DRAVEVIO.Robotics.Tps.ControlPanel
 			return true	;
 		}
 
-		private void TpsControlPanelTouchScreen_GotFocus( object sender, EventArgs e )
+		private void CalibrationPanel_Closed( object sender, EventArgs e )
 		{
 			try
 			{
@@ -130,7 +130,7 @@ namespace DRAVEVIO.Robotics.Tps.ControlPanel
 
 				// Detaching first means the handler runs once per calibration even if the close
 				// event fires again.
-				TafReflector.CloseDRAVEVIOPanel.Remove(this, new EventHandler( this.TpsControlPanelTouchScreen_GotFocus ));
+				TafReflector.CloseDRAVEVIOPanel.Remove(this, new EventHandler( this.CalibrationPanel_Closed ));
 				
 				// Do the flash saving
 				ProgressWndFlash pdb = new ProgressWndFlash( _tpsRM.GetString( "VIEWCPT_TXT_TITLE" ) , _tpsRM.GetString( "VIEWCPT_TXT_FLASH" ) );
@@ -140,7 +140,7 @@ namespace DRAVEVIO.Robotics.Tps.ControlPanel
 			}
 			catch( System.Exception no_err )
 			{
-				ExceptionHelp.HandleException( this, "TpsControlPanelTouchScreen_GotFocus", no_err );
+				ExceptionHelp.HandleException( this, "CalibrationPanel_Closed", no_err );
 			}
 			finally
 			{
